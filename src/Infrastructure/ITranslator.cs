@@ -1,0 +1,7 @@
+namespace ValleRel.Infrastructure
+{
+    public interface ITranslator
+    {
+        string Translate(string key);
+    }
+}
