@@ -78,6 +78,8 @@ namespace ValleRel
             // Explicitly remove the icon from the tray as it may'nt get done as part of the app closing.
             TaskbarIcon.Visibility = Visibility.Collapsed;
             TaskbarIcon.IsEnabled = false;
+
+            base.OnClosed(e);
         }
 
         void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e) 

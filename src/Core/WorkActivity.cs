@@ -16,8 +16,8 @@ namespace ValleRel.Core
         }
 
         /// <summary>
-        /// The activity cache names its files after this code, so it is computed from Xml alone and
-        /// stays the same in every run and process, unlike String.GetHashCode.
+        /// Computed from Xml alone, as Equals compares Xml, and the same in every run and process,
+        /// unlike String.GetHashCode.
         /// </summary>
         public override int GetHashCode()
         {

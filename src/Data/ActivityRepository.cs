@@ -60,14 +60,16 @@ namespace ValleRel.Data
 
 		private string GetPathFor(Core.WorkActivity activity)
 		{
-			// Hash codes 5 and -5 map to the same file, and a later Add overwrites it; Math.Abs
-			// throws OverflowException for int.MinValue.
-			var result = Path.Combine(_cacheFolder, Math.Abs(activity.GetHashCode()).ToString());
-			return result;
+			// The file is named after the SHA-256 of the activity's Xml, so distinct activities get distinct files.
+			using (var sha = System.Security.Cryptography.SHA256.Create())
+			{
+				var result = Path.Combine(_cacheFolder, BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(activity.Xml))).Replace("-", ""));
+				return result;
+			}
 		}
 
 		/// <summary>
-		/// Finds the file only if the activity's hash code matches the one it had when added.
+		/// Finds the file only if the activity's Xml matches the one it had when added.
 		/// </summary>
 		public void Remove(Core.WorkActivity activity)
 		{
