@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Navigation;
 using System.Windows.Threading;
+using ValleRel.Constants;
 using ValleRel.Infrastructure;
 using ValleRel.Presentation.AttachedProperties;
 using ValleRel.Presentation.ViewModels;
@@ -50,7 +51,7 @@ namespace ValleRel
             // The name makes this a machine-wide event, so any process opening the same name can
             // signal it; if one already exists, this opens it rather than creating a second, and
             // success reports which happened.
-            _restoreEvent = new EventWaitHandle(false, EventResetMode.AutoReset, "{7654AEE8-C102-4f88-88D7-F936E08D408C}", out success);
+            _restoreEvent = new EventWaitHandle(false, EventResetMode.AutoReset, EventNames.RestoreEvent, out success);
 
             // LongRunning gives this endless blocking loop its own thread instead of tying up a
             // thread-pool worker.
