@@ -46,16 +46,12 @@ namespace ValleRel.Data
 		/// </summary>
 		public string EncodeTo64(string toEncode)
 		{
-			byte[] toEncodeAsBytes = System.Text.ASCIIEncoding.UTF8.GetBytes(toEncode);
-			string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-			return returnValue;
+			return Convert.ToBase64String(Encoding.UTF8.GetBytes(toEncode));
 		}
 
 		public string DecodeFrom64(string encodedData)
 		{
-			byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
-			string returnValue = System.Text.ASCIIEncoding.UTF8.GetString(encodedDataAsBytes);
-			return returnValue;
+			return Encoding.UTF8.GetString(Convert.FromBase64String(encodedData));
 		}
 
 		private string GetPathFor(Core.WorkActivity activity)
@@ -63,8 +59,7 @@ namespace ValleRel.Data
 			// The file is named after the SHA-256 of the activity's Xml, so distinct activities get distinct files.
 			using (var sha = System.Security.Cryptography.SHA256.Create())
 			{
-				var result = Path.Combine(_cacheFolder, BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(activity.Xml))).Replace("-", ""));
-				return result;
+				return Path.Combine(_cacheFolder, BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(activity.Xml))).Replace("-", ""));
 			}
 		}
 
