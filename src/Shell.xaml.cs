@@ -47,11 +47,9 @@ namespace ValleRel
 
             // Create the processes's 'restore from minimzed/hidden' event. This is used for communication between processes
             // (most notably when the 'setup' process launches the app if it's already running).
-            bool success;
             // The name makes this a machine-wide event, so any process opening the same name can
-            // signal it; if one already exists, this opens it rather than creating a second, and
-            // success reports which happened.
-            _restoreEvent = new EventWaitHandle(false, EventResetMode.AutoReset, EventNames.RestoreEvent, out success);
+            // signal it; if one already exists, this opens it rather than creating a second.
+            _restoreEvent = new EventWaitHandle(false, EventResetMode.AutoReset, EventNames.RestoreEvent);
 
             // LongRunning gives this endless blocking loop its own thread instead of tying up a
             // thread-pool worker.
@@ -89,7 +87,7 @@ namespace ValleRel
 
             // The observer is replaced each time the DataContext changes, so BalloonText changes
             // are handled only for the current view model.
-            _observer = new PropertyObserver<ShellViewModel>(((ShellViewModel) DataContext))
+            _observer = new PropertyObserver<ShellViewModel>((ShellViewModel) DataContext)
                 .RegisterHandler(n => n.BalloonText, vm => ShowBalloon(vm.BalloonText));
         }
 
